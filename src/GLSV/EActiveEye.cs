@@ -1,0 +1,9 @@
+namespace GLSV
+{
+  public enum EActiveEye
+  {
+    Left,
+    Right,
+    Both
+  }
+}
