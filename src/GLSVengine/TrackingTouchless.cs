@@ -91,7 +91,8 @@ namespace GLSVengine
       this.glControl1.BackColor = System.Drawing.Color.Black;
       this.glControl1.Location = new System.Drawing.Point( 0, 0 );
       this.glControl1.Name = "glControl1";
-      this.glControl1.Size = new System.Drawing.Size( 1016, 707 );
+      // Sized from the client area, which may have been scaled to the display's font.
+      this.glControl1.Size = new System.Drawing.Size( this.ClientSize.Width, this.ClientSize.Height - this.statusStrip1.Height );
       this.glControl1.TabIndex = 0;
       this.glControl1.VSync = false;
       this.glControl1.Load += new EventHandler( this.glControl1_Load );
