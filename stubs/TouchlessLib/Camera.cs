@@ -11,7 +11,7 @@ namespace TouchlessLib
     private const int FRAME_MS = 66;
     private readonly object _lock = new object();
     private string[] _files;
-    private Bitmap _frame;
+    private Bitmap _frame, _copy;
 
     internal Camera( string[] files )
     {
@@ -30,12 +30,17 @@ namespace TouchlessLib
     }
 
     /// <summary>
-    /// A copy of the latest frame, the caller's to keep.
+    /// A copy of the latest frame, the caller's to keep: one copy a frame, however often it is
+    /// asked for.
     /// </summary>
     public Bitmap GetCurrentImage()
     {
       lock( _lock )
-        return new Bitmap( _frame );
+      {
+        if( _copy == null )
+          _copy = new Bitmap( _frame );
+        return _copy;
+      }
     }
 
     internal void Start( Action<Bitmap> frameCaptured )
@@ -54,6 +59,7 @@ namespace TouchlessLib
         {
           _frame.Dispose();
           _frame = frame;
+          _copy = null;
           frameCaptured( frame );
         }
         Thread.Sleep( FRAME_MS );
