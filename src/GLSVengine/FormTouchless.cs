@@ -109,10 +109,14 @@ namespace GLSVengine
             {
                 System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Brushes.Red, 1);
                 e.Graphics.DrawEllipse(myPen, this.centroMarca.X - this.radioMarca, this.centroMarca.Y - this.radioMarca, 2 * this.radioMarca, 2 * this.radioMarca);
+                myPen.Dispose();
             }
             else
             {
+                System.Drawing.Image frameAnterior = this.ultimoFrame;
                 this.ultimoFrame = touchlessGestor.CurrentCamera.GetCurrentImage();
+                if (frameAnterior != null)
+                    frameAnterior.Dispose();
             }
             this.pictureBox1.Image = ultimoFrame;
         }

@@ -30,7 +30,7 @@ namespace GLSVengine
     /// Focal length in pixels: 120 px across the angle given in radians, used to turn pixel offsets
     /// into distances.
     /// </summary>
-    private double touchPixelFocal = 120 / System.Math.Asin( 0.4363323129985824 );    // the value of Angle is in radians
+    private double touchPixelFocal = 120 / System.Math.Tan( 0.4363323129985824 );    // the value of Angle is in radians
 
     private delegate void UpdateTouchStateDelegate( TouchlessLib.MarkerEventArgs args );
 
@@ -209,11 +209,16 @@ namespace GLSVengine
       TouchlessLib.Marker[] markers = new TouchlessLib.Marker[_touchlessGestor.Markers.Count];
       _touchlessGestor.Markers.CopyTo( markers, 0 );
 
+      // Handlers from an earlier E press are removed first, so each change is handled once.
+      if( this._marker1 != null )
+      {
+        this._marker1.OnChange -= new EventHandler<TouchlessLib.MarkerEventArgs>( UpdateMarker1 );
+        this._marker2.OnChange -= new EventHandler<TouchlessLib.MarkerEventArgs>( UpdateMarker2 );
+      }
+
       this._marker1 = markers[0];
       this._marker2 = markers[1];
 
-      // Handlers are added on every E press without removing earlier ones, so repeated presses add
-      // more.
       this._marker1.OnChange += new EventHandler<TouchlessLib.MarkerEventArgs>( UpdateMarker1 );
       this._marker2.OnChange += new EventHandler<TouchlessLib.MarkerEventArgs>( UpdateMarker2 );
     }
@@ -254,13 +259,15 @@ namespace GLSVengine
 
     private void UpdateMarkersChange()
     {
-      // Pixel distance between the markers; if both share one pixel it is zero and the divisions
-      // below give infinity or NaN.
+      // Pixel distance between the markers; if both share one pixel it is zero, and the observer
+      // keeps its last place.
       double distanciaPixeles = Math.Sqrt( Math.Pow( touchPixel2.X - touchPixel1.X, 2 ) + Math.Pow( touchPixel2.Y - touchPixel1.Y, 2 ) );
+      if( distanciaPixeles == 0 )
+        return;
 
       Vector3d posicion = new Vector3d( _engine.Observer.Position );
-      // Pinhole depth: real spacing times focal over pixel spacing. With focal 280 and markers 84
-      // px apart, Z = 280 * 120 / 84 = 400.
+      // Pinhole depth: real spacing times focal over pixel spacing. With focal 257 and markers 77
+      // px apart, Z = 257 * 120 / 77, about 400.
       posicion.Z = touchPixelFocal * MarksDistance / distanciaPixeles;
       // The midpoint offset is scaled back to world units at that depth; X is negated to match the
       // mirrored camera image.

@@ -11,7 +11,7 @@ namespace TouchlessLib
     private const int FRAME_MS = 66;
     private readonly object _lock = new object();
     private string[] _files;
-    private Bitmap _frame, _copy;
+    private Bitmap _frame;
 
     internal Camera( string[] files )
     {
@@ -30,17 +30,12 @@ namespace TouchlessLib
     }
 
     /// <summary>
-    /// A copy of the latest frame, the caller's to keep: one copy a frame, however often it is
-    /// asked for.
+    /// A copy of the latest frame, the caller's to keep and dispose.
     /// </summary>
     public Bitmap GetCurrentImage()
     {
       lock( _lock )
-      {
-        if( _copy == null )
-          _copy = new Bitmap( _frame );
-        return _copy;
-      }
+        return new Bitmap( _frame );
     }
 
     internal void Start( Action<Bitmap> frameCaptured )
@@ -59,7 +54,6 @@ namespace TouchlessLib
         {
           _frame.Dispose();
           _frame = frame;
-          _copy = null;
           frameCaptured( frame );
         }
         Thread.Sleep( FRAME_MS );

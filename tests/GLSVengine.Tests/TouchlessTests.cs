@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using OpenTK;
@@ -79,8 +78,8 @@ namespace GLSVengine.Tests
         TouchlessLib.TouchlessMgr touchless = Harness.Get<TouchlessLib.TouchlessMgr>( form, "_touchlessGestor" );
         try
         {
-          double focal = 120 / Math.Asin( 0.4363323129985824 );
-          Vector3d expected = new Vector3d( -30, 120, focal );
+          // The frame's 240 rows span 50 degrees: the focal length is 120 / tan 25° = 257.3 pixels.
+          Vector3d expected = new Vector3d( -30, 120, 257.3 );
           GLSV.Observer observer = Harness.Engine( form ).Observer;
           Harness.Pump( () => ( observer.Position - expected ).Length < 2 );
           Assert.InRange( ( observer.Position - expected ).Length, 0, 2 );
