@@ -72,16 +72,15 @@ namespace GLSVengine
                 // frame share an aspect ratio.
                 float radioMarca_Frame = (this.radioMarca * ultimoFrame.Height / this.pictureBox1.Height);
 
-                TouchlessLib.Marker marca;
                 // The first pick creates "Marca1"; every later pick creates "Marca2".
                 if (!marca1)
                 {
-                    marca = this.touchlessGestor.AddMarker("Marca1", (Bitmap)ultimoFrame, centroMarca_Frame, radioMarca_Frame);
+                    this.touchlessGestor.AddMarker("Marca1", (Bitmap)ultimoFrame, centroMarca_Frame, radioMarca_Frame);
                     this.marca1 = true;
                 }
                 else
                 {
-                    marca = this.touchlessGestor.AddMarker("Marca2", (Bitmap)ultimoFrame, centroMarca_Frame, radioMarca_Frame);
+                    this.touchlessGestor.AddMarker("Marca2", (Bitmap)ultimoFrame, centroMarca_Frame, radioMarca_Frame);
                     this.marca2 = true;
                 }
 
