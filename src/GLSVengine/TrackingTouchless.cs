@@ -30,7 +30,7 @@ namespace GLSVengine
     /// Focal length in pixels: 120 px across the angle given in radians, used to turn pixel offsets
     /// into distances.
     /// </summary>
-    private double touchPixelFocal = 120 / System.Math.Tan( 0.4363323129985824 );    // the value of Angle is in radians
+    private double touchPixelFocal = 120 / System.Math.Tan( 0.4363323129985824 );    // 25 degrees, in radians
 
     private delegate void UpdateTouchStateDelegate( TouchlessLib.MarkerEventArgs args );
 
@@ -190,8 +190,7 @@ namespace GLSVengine
         // The first camera is chosen only when none is set, so a camera picked earlier is kept.
         if( _touchlessGestor.CurrentCamera == null )
         {
-          TouchlessLib.Camera camera = _touchlessGestor.Cameras[0];
-          _touchlessGestor.CurrentCamera = camera;
+          _touchlessGestor.CurrentCamera = _touchlessGestor.Cameras[0];
         }
 
         FormTouchless formTouchless = new FormTouchless( _touchlessGestor );
@@ -265,7 +264,7 @@ namespace GLSVengine
       if( distanciaPixeles == 0 )
         return;
 
-      Vector3d posicion = new Vector3d( _engine.Observer.Position );
+      Vector3d posicion = _engine.Observer.Position;
       // Pinhole depth: real spacing times focal over pixel spacing. With focal 257 and markers 77
       // px apart, Z = 257 * 120 / 77, about 400.
       posicion.Z = touchPixelFocal * MarksDistance / distanciaPixeles;
@@ -274,7 +273,7 @@ namespace GLSVengine
       posicion.X = -posicion.Z * ( ( touchPixel2.X + touchPixel1.X ) / ( 2 * touchPixelFocal ) );
       // Y is measured from a fixed height of 100 above the display origin.
       posicion.Y = 100 - posicion.Z * ( ( touchPixel2.Y + touchPixel1.Y ) / ( 2 * touchPixelFocal ) );
-      _engine.Observer.Position = new Vector3d( posicion );
+      _engine.Observer.Position = posicion;
 
       // The eye axis follows the line through the two markers, projected onto the XY plane.
       _engine.Observer._horizontal.X = ( touchPixel2.X - touchPixel1.X ) / distanciaPixeles;
